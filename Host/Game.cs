@@ -20,7 +20,7 @@ namespace Host
         {
             Engine.scenes = Scenes.List();
             Engine.Boot(dataPath);
-            Engine.Frame(FrameTime);
+            Frame();
         }
 
         public bool Quit { get { return Engine.quit; } }
@@ -67,9 +67,10 @@ namespace Host
             return (note.Length > 0 ? note + "\n" : "") + Screen();
         }
 
+        /// <summary>A frame; a scene it loads gets its first frame too, so it shows started.</summary>
         void Frame()
         {
-            Engine.Frame(FrameTime);
+            if (Engine.Frame(FrameTime)) Engine.Frame(FrameTime);
         }
 
         static IEnumerable<T> Live<T>() { return Engine.Live().Select(g => g.GetComponent<T>()).Where(c => c != null); }

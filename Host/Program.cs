@@ -11,6 +11,7 @@ namespace Host
             string data = Environment.GetEnvironmentVariable("HUNTER_DATA");
             if (string.IsNullOrEmpty(data))
                 data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".hunter-game");
+            Scenes.MapIcons = Environment.GetEnvironmentVariable("HUNTER_MAP") == "icons";
             var game = new Game(data);
             Console.WriteLine(game.Screen());
             string line;

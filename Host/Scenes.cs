@@ -2,12 +2,13 @@
 // in code from the game's scripts, every inspector reference wired as the scene file holds it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using static Host.Make;
 
 namespace Host
 {
-    static partial class Scenes
+    public static partial class Scenes
     {
         internal static List<(string, Action)> List()
         {
@@ -124,9 +125,74 @@ namespace Host
             Button("Quit", policy.priv_Policy, policy, "Exit");
         }
 
-        static void LevelSelection() { }
-        static void Loading() { }
-        static void LoadLevel() { }
+        /// <summary>The level map's other layout: one row of icons, a sprite each.</summary>
+        public static bool MapIcons;
+
+        static void LevelSelection()
+        {
+            var canvas = Obj("Canvas");
+            var choose = Add<Chooselevel>(Obj("Map", canvas));
+            choose.Forest = Image("Forest map", choose.gameObject);
+            choose.Snow = Image("Snow map", choose.gameObject);
+            var rows = Obj("Levels", canvas);
+
+            var icon = Asset(Obj("Level"));
+            var level = Add<Levels>(icon);
+            Add<UnityEngine.UI.Image>(icon);
+            level.btn = Add<UnityEngine.UI.Button>(icon);
+            level.btn.target = level; level.btn.method = "Play"; level.btn.interactable = false;
+            level.LevelNo = Text("Number", icon, "", false);
+            level.Stars = new[] { Image("Star", icon, false), Image("Star", icon, false), Image("Star", icon, false) };
+            level.CurrentLevel = Image("Current", icon, false);
+            level.LockIcon = Image("Lock", icon);
+
+            var manager = Add<LevelManger>(Obj("LevelManager"));
+            manager.zigzag = !MapIcons; manager.icons = MapIcons;
+            manager.TotalLevels = 23;
+            manager.FileName = System.IO.Path.DirectorySeparatorChar + "LevelData.dat";
+            manager.IconPrefab = icon;
+            manager.parentFirst = Obj("Row 1", rows).transform;
+            manager.parentSecond = Obj("Row 2", rows).transform;
+            if (MapIcons) manager.icon = Enumerable.Range(1, 23).Select(i => new Sprite { name = "Level " + i }).ToArray();
+            Button("Home", canvas, choose, "MainMenu");
+            Button("Reset", canvas, () => LevelManger.ins.Reset());
+        }
+
+        static readonly string[] LoadingAnimals = { "Deer", "Wolf", "Bear", "Moose", "Fox", "Boar", "Ice bear", "Tiger", "Cheetah", "Snow boar", "Jaguar" };
+
+        static void Loading()
+        {
+            var canvas = Obj("Canvas");
+            var handler = Add<LoadingHandler>(Obj("Loading", canvas));
+            Add<AudioSource>(handler.gameObject);
+            handler.Score = Text("Score", canvas);
+            handler.XP = Text("XP", canvas);
+            handler.HintVal = Text("Hint", canvas, "Hunt the animals");
+            handler.Animals = LoadingAnimals.Select(a => Model(a, canvas, false).gameObject).ToArray();
+            Button("Play", canvas, handler, "PlayGame");
+            Button("Home", canvas, handler, "MainMenu");
+            Button("Settings", canvas, handler, "setting");
+            Button("Rate", canvas, handler, "rate");
+            Button("Watch video", canvas, handler, "WatchVideo");
+            Button("More games", canvas, handler, "gameMore");
+            handler.settingpanel = Obj("Settings panel", canvas, false);
+            handler.sound = Slider("Volume", handler.settingpanel);
+            Button("Back", handler.settingpanel, handler, "Settingback");
+            handler.loading = Obj("Loading overlay", canvas, false);
+            Add<loading>(handler.loading);
+            Text("Message", handler.loading, "Loading...");
+        }
+
+        static void LoadLevel()
+        {
+            var canvas = Obj("Canvas");
+            var select = Add<SelectLevel>(Obj("Level choice", canvas));
+            select.CurrentLevel = Text("Current level", canvas);
+            Button("Forest", canvas, select, "setLevel", 1);
+            Button("Snow", canvas, select, "setLevel", 2);
+            select.levelpanel = Obj("Level panel", canvas);
+            for (int i = 1; i <= 23; i++) Button(i.ToString(), select.levelpanel, select, "loadLevel", i);
+        }
         static void Hunt(int scene) { }
     }
 }

@@ -33,3 +33,13 @@ static class Play
 
     public static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 }
+
+static class Scene
+{
+    /// <summary>Loads a scene as a script would, and shows it.</summary>
+    public static string Open(this Game game, string name)
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadScene(name);
+        return game.Run("wait 0");
+    }
+}

@@ -81,7 +81,7 @@ namespace Host
             var parts = text.Split(' ');
             var name = parts[0].Split('.');
             if (name.Length != 2) return "call TYPE.METHOD [ARG]";
-            var script = Live<MonoBehaviour>().FirstOrDefault(s => s.GetType().Name == name[0]);
+            var script = Engine.Live().SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(s => s.GetType().Name == name[0]);
             var method = script?.GetType().GetMethods().FirstOrDefault(m => m.Name == name[1] && m.GetParameters().Length == parts.Length - 1);
             if (method == null) return "no " + parts[0] + " to call";
             object[] args = parts.Skip(1).Select(a => int.TryParse(a, out int n) ? n : (object)a).ToArray();
@@ -102,7 +102,7 @@ namespace Host
             var player = Live<playertransform>().FirstOrDefault();
             var bullet = new GameObject("Bullet").AddComponent<AS_Bullet>();
             bullet.pointShoot = player ? player.player.position : Vector3.one;
-            bullet.Hit(collider);
+            Engine.Guard(() => bullet.Hit(collider));
             Object.Destroy(bullet.gameObject);
             Frame();
             Time.timeScale = 1;

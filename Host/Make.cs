@@ -61,6 +61,12 @@ namespace Host
             return Add<Animation>(Obj(name, parent, active));
         }
 
+        /// <summary>Sets a [SerializeField] private field, as the scene file does.</summary>
+        internal static void Set(object script, string field, object value)
+        {
+            script.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(script, value);
+        }
+
         /// <summary>An asset, like a prefab: no script of it runs until a copy is made.</summary>
         internal static GameObject Asset(GameObject go)
         {

@@ -193,6 +193,5 @@ namespace Host
             select.levelpanel = Obj("Level panel", canvas);
             for (int i = 1; i <= 23; i++) Button(i.ToString(), select.levelpanel, select, "loadLevel", i);
         }
-        static void Hunt(int scene) { }
     }
 }

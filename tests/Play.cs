@@ -43,3 +43,16 @@ static class Scene
         return game.Run("wait 0");
     }
 }
+
+static class Hunting
+{
+    /// <summary>Starts a level as the player would reach it: the map first, then the scene.</summary>
+    public static Game Hunt(int scene, int level, params string[] prefs)
+    {
+        var game = Play.Launch(null, prefs.Concat(new[] { "Policy=2", "Scene=" + scene, "CurrentLevel=" + level, "Complete=" + level }).ToArray());
+        game.Open("LevelSelection");
+        game.Open(scene == 1 ? "Forest" : "Snow");
+        game.Run("wait 0.1");
+        return game;
+    }
+}

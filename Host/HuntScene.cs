@@ -67,7 +67,6 @@ namespace Host
             game.ReplayButton = Button("Replay", game.Canvasresult, game, "Replay").gameObject;
             Button("Home", game.Canvasresult, game, "homeButton");
             Button("Main menu", game.Canvasresult, game, "MainMenu");
-            Button("Watch video", game.Canvasresult, game, "WatchVideo");
 
             game.nativePnl = Obj("Native ad", results.gameObject);
             var ad = Add<NativeContentAdUI>(game.nativePnl);
@@ -84,6 +83,7 @@ namespace Host
             Button("Resume", game.PauseMenu, game, "Resume");
             Button("Main menu", game.PauseMenu, game, "MainMenu");
             Button("Settings", game.PauseMenu, game, "setting");
+            Button("Watch video", game.PauseMenu, game, "WatchVideo");
             game.settingpanel = Obj("Settings panel", null, false);
             game.sound = Slider("Volume", game.settingpanel);
             Button("Back", game.settingpanel, game, "Settingback");

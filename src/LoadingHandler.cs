@@ -330,6 +330,16 @@ public class LoadingHandler : MonoBehaviour
     }
     public void WatchVideo()
     {
+        AdsSequence.instance.ShowRewardedAds(3);
+    }
+    private void OnEnable()
+    {
+        AdsSequence.onRewardedVideoAdCompletedEvent += onRewardedVideoAdShown;
+    }
+
+    private void OnDisable()
+    {
+        AdsSequence.onRewardedVideoAdCompletedEvent -= onRewardedVideoAdShown;
     }
     /// <summary>
     /// Each of these two handlers adds 500, so a view that raises both grants 1000.

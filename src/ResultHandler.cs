@@ -35,7 +35,7 @@ public class ResultHandler : MonoBehaviour {
 
 		// Scene 2 uses a different level-to-target mapping from the other scenes.
 		if (PlayerPrefs.GetInt("Scene") == 2) {
-			if (PlayerPrefs.GetInt ("CurrentLevel") == 4) {
+			if (PlayerPrefs.GetInt ("CurrentLevel") == 4 || PlayerPrefs.GetInt ("CurrentLevel") == 22) {
 				targetText.text = FPS_kill + " / " + "1";
 				if (FPS_kill == 1) {
 					resultManage.LevelCompletedFun ();
@@ -48,7 +48,7 @@ public class ResultHandler : MonoBehaviour {
 						scoreadded = true;
 					}
 				}
-			} else if (PlayerPrefs.GetInt ("CurrentLevel") == 7 || PlayerPrefs.GetInt ("CurrentLevel") == 10 || PlayerPrefs.GetInt ("CurrentLevel") == 16 || PlayerPrefs.GetInt ("CurrentLevel") == 22) {
+			} else if (PlayerPrefs.GetInt ("CurrentLevel") == 7 || PlayerPrefs.GetInt ("CurrentLevel") == 10 || PlayerPrefs.GetInt ("CurrentLevel") == 16) {
 				targetText.text = FPS_kill + " / " + "2";
 				if (FPS_kill == 2) {
 					resultManage.LevelCompletedFun ();

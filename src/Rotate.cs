@@ -8,7 +8,6 @@ public class Rotate : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Only Y is divided by 10, so angleYPerSecond = 140 turns 14 degrees per second.
-		transform.Rotate (angleXPerSecond*Time.deltaTime, angleYPerSecond*Time.deltaTime/10f, angleZPerSecond*Time.deltaTime);
+		transform.Rotate (angleXPerSecond*Time.deltaTime, angleYPerSecond*Time.deltaTime, angleZPerSecond*Time.deltaTime);
 	}
 }

@@ -276,7 +276,7 @@ public class gamegenerator : MonoBehaviour
 		NextButton.SetActive (false);
 		// Clears the level XP so a failed level earns none.
 		PlayerPrefs.SetInt ("CLXP", 0);
-		// Same mapping as on a win, except scene 1 level 9 shows no animal here.
+		// Same mapping as on a win.
 		if (PlayerPrefs.GetInt ("Scene", 1) == 1) {
 			switch (PlayerPrefs.GetInt ("CurrentLevel", 1)) {
 
@@ -300,6 +300,7 @@ public class gamegenerator : MonoBehaviour
 			case 22:
 				Animals [2].SetActive (true);
 				break;
+			case 9:
 			case 11:
 			case 12:
 			case 13:	
@@ -459,6 +460,17 @@ public class gamegenerator : MonoBehaviour
 
 	public void WatchVideo()
 	{
+		AdsSequence.instance.ShowRewardedAds(3);
+	}
+
+	void OnEnable()
+	{
+		AdsSequence.onRewardedVideoAdCompletedEvent += onRewardedVideoAdShown;
+	}
+
+	void OnDisable()
+	{
+		AdsSequence.onRewardedVideoAdCompletedEvent -= onRewardedVideoAdShown;
 	}
 
 	void onRewardedVideoAdShown()

@@ -88,6 +88,12 @@ public class HuntTests
 
         game = Hunt(2, 6);
         Assert.Contains("Level failed!", game.Run("wait 22"));
+
+        game = Hunt(1, 9);
+        GameObject.Find("Moose1").transform.position = new Vector3(35.6f, 0, 40);
+        screen = game.Run("wait 1.2");
+        Assert.Contains("Level failed!", screen);
+        Assert.Contains("\nMoose\n", screen);
     }
 
     [Fact]
@@ -100,6 +106,11 @@ public class HuntTests
         Assert.True(Play.Find<AnimateObjects>("Wolf1").dead);
         Assert.Contains("Target: 1 / 1", screen);
         Assert.Equal(250, PlayerPrefs.GetInt("Score"));
+        Assert.Contains("Level complete!", game.Run("wait 2.6"));
+
+        game = Hunt(2, 22);
+        Assert.Contains("Target: 0 / 1", game.Screen());
+        game.Run("shoot Cheetah1 body", "shoot Cheetah1 body", "shoot Cheetah1 body");
         Assert.Contains("Level complete!", game.Run("wait 2.6"));
 
         game = Hunt(1, 10);
@@ -122,6 +133,7 @@ public class HuntTests
         game = Hunt(1, 2);
         Assert.Contains("[Resume]", game.Run("press Pause"));
         Assert.Equal(0, Time.timeScale);
+        Assert.Contains("Score: 500", game.Run("press Watch video"));
         Assert.Contains("Volume = 100", game.Run("press Settings"));
         Assert.DoesNotContain("Volume", game.Run("press Back"));
         Assert.DoesNotContain("[Resume]", game.Run("press Resume"));

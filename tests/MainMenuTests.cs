@@ -153,6 +153,7 @@ public class MainMenuTests
         Assert.Contains("Deer (idle_02)", game.Screen());
         game.Run("press Store", "wait 1");
         Assert.InRange(GameObject.Find("Sky").transform.eulerAngles.x, 1f, 1.2f);
+        Assert.InRange(GameObject.Find("Rifles").transform.eulerAngles.y, 140f, 150f);
         Assert.Equal(1000f, ((RectTransform)GameObject.Find("Banner").transform).sizeDelta.x);
     }
 }

@@ -95,6 +95,7 @@ public class MapTests
         Assert.DoesNotContain("Volume", game.Run("slide Volume 20", "press Back"));
         Assert.Equal(20, PlayerPrefs.GetInt("volume"));
         Assert.Contains("open URL https://play.google.com/store/apps/details?id=com.example.huntergame", game.Run("press Rate"));
+        Assert.Contains("Score: 540", game.Run("press Watch video"));
         Assert.StartsWith("== Forest ==", game.Run("press Play"));
         game.Open("Loading");
         Assert.StartsWith("== MainMenu ==", game.Run("press Home"));

@@ -16,7 +16,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Vector2
@@ -80,7 +79,7 @@ namespace UnityEngine
         public static void ClearDeveloperConsole() { }
     }
 
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+    public enum ScreenOrientation { Unknown, LandscapeLeft }
     public static class Screen { public static ScreenOrientation orientation; }
 
     public enum KeyCode { None, Escape }
@@ -98,7 +97,6 @@ namespace UnityEngine
     public class AudioClip : Object { }
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public void Play() { }
         public void PlayOneShot(AudioClip clip) { }
     }
@@ -112,7 +110,6 @@ namespace UnityEngine
         internal string playing = "";
         public bool Play(string animation) { playing = animation; return true; }
         public void CrossFade(string animation) { playing = animation; }
-        public bool IsPlaying(string name) { return playing == name; }
         public AnimationState this[string name] { get { return states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState(); } }
         internal override Component CloneTo(GameObject go)
         {
@@ -122,7 +119,7 @@ namespace UnityEngine
         }
     }
 
-    [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+    [Flags] public enum DepthTextureMode { None = 0, Depth = 1 }
     public class Camera : Behaviour
     {
         public DepthTextureMode depthTextureMode;
@@ -143,8 +140,7 @@ namespace UnityEngine
     public class Material : Object
     {
         Dictionary<string, object> properties = new Dictionary<string, object>();
-        public Shader shader;
-        public Material(Shader shader) { this.shader = shader; }
+        public Material(Shader shader) { }
         public void SetTexture(string name, Texture value) { properties[name] = value; }
         public void SetFloat(string name, float value) { properties[name] = value; }
         public Texture GetTexture(string name) { return properties.TryGetValue(name, out var v) ? v as Texture : null; }

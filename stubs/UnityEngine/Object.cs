@@ -23,7 +23,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object { return (T)(Object)Engine.Instantiate((GameObject)(Object)original); }
         public static void Destroy(Object obj) { Engine.destroyQueue.Add(obj); }
-        public static void DontDestroyOnLoad(Object target) { ((target as Component)?.gameObject ?? (GameObject)target).dontDestroy = true; }
+        public static void DontDestroyOnLoad(Object target) { ((GameObject)target).dontDestroy = true; }
         public static Object FindObjectOfType(Type type)
         {
             return Engine.Live().SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c));

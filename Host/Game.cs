@@ -55,6 +55,7 @@ namespace Host
                     break;
                 case "shoot":
                     note = Shoot(rest);
+                    frames = note.Length > 0 ? 1 : 0; // a shot that lands has run its own frame
                     break;
                 case "quit":
                     Application.Quit();
@@ -99,6 +100,7 @@ namespace Host
             var part = animal == null ? null : Engine.Live().FirstOrDefault(g => g.name == parts[1] && g.transform.parent == animal.transform);
             var collider = part?.GetComponent<Collider>();
             if (collider == null) return "no " + text + " to shoot";
+            if (Time.timeScale == 0) return "no shot while the game is paused";
             var player = Live<playertransform>().FirstOrDefault();
             var bullet = new GameObject("Bullet").AddComponent<AS_Bullet>();
             bullet.pointShoot = player ? player.player.position : Vector3.one;

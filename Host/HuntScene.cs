@@ -117,7 +117,8 @@ namespace Host
                 zone.transform.localPosition = new Vector3(38, 1, 40);
                 zone.isTrigger = true; zone.radius = 1.5f; zone.tag = "coll";
                 Add<collDetect>(zone.gameObject);
-                if (scene == 1 && n == 13) Walker("Moose", level, target, -16).transform.GetChild(1).tag = "diemoose";
+                // Hit_Body's one branch for the moose is "diemoose": any shot at it is the wrong kill.
+                if (scene == 1 && n == 13) foreach (var part in Walker("Moose", level, target, -16).transform.children) part.tag = "diemoose";
             }
             Engine.prefabs["Deer"] = Asset(Walker("Deer", null, target, 0));
         }
@@ -141,6 +142,8 @@ namespace Host
         {
             var animal = At(name.Replace(" ", ""), level, x, 40);
             var anim = Add<Animation>(animal);
+            // run plays run_fast each frame: added first, its Update runs before AnimateObjects', whose clip wins.
+            if (!patrol) Add<run>(animal).anim = anim;
             var life = Add<AnimateObjects>(animal);
             life.anim = anim; life.AnimationName = patrol ? "Walk" : "Run"; life.DeathAnimation = "Death";
             Add<Health_defined>(animal);
@@ -149,13 +152,10 @@ namespace Host
             attack.Distance = 3; attack.StopAtAttack = true;
             Add<NavMeshAgent>(animal); Add<DamageManager>(animal);
             Part(animal, "body", "Untagged", 0);
-            if (patrol)
-            {
-                var walkAround = Add<Patrolligpoints>(animal);
-                walkAround.currobject = animal;
-                walkAround.waypoints = new[] { At("Waypoint", level, -10, 30), At("Waypoint", level, 10, 30) };
-            }
-            else Add<run>(animal).anim = anim;
+            if (!patrol) return;
+            var walkAround = Add<Patrolligpoints>(animal);
+            walkAround.currobject = animal;
+            walkAround.waypoints = new[] { At("Waypoint", level, -10, 30), At("Waypoint", level, 10, 30) };
         }
 
         static GameObject Part(GameObject animal, string name, string tag, float forward)

@@ -78,13 +78,14 @@ public class HuntTests
         Assert.Equal(0, PlayerPrefs.GetInt("CLXP"));
 
         game = Hunt(1, 6);
-        game.Run("shoot Wolf1 body", "wait 9");
+        game.Run("shoot Wolf1 body", "wait 9.05");
         Assert.Contains("<Blood>", game.Screen());
         Assert.Contains("Level failed!", game.Run("wait 4"));
 
         game = Hunt(1, 13);
-        game.Run("shoot Moose body");
+        game.Run("shoot Moose head");
         Assert.Contains("Level failed!", game.Run("wait 1.1"));
+        Assert.Equal(0, PlayerPrefs.GetInt("XP"));
 
         game = Hunt(2, 6);
         Assert.Contains("Level failed!", game.Run("wait 22"));
@@ -101,10 +102,10 @@ public class HuntTests
     {
         var game = Hunt(1, 4, "Score=50");
         var screen = game.Run("shoot Wolf1 body", "shoot Wolf1 body");
-        Assert.Contains("Wolf1 (run_fast) health 30", screen);
+        Assert.Contains("Wolf1 (Run) health 30", screen);
         screen = game.Run("shoot Wolf1 body");
-        Assert.True(Play.Find<AnimateObjects>("Wolf1").dead);
-        Assert.Contains("Target: 1 / 1", screen);
+        Assert.Contains("Wolf1 (Death) health", screen);
+        Assert.Contains("Target: 1 / 1", game.Run("wait 0.05"));
         Assert.Equal(250, PlayerPrefs.GetInt("Score"));
         Assert.Contains("Level complete!", game.Run("wait 2.6"));
 
@@ -117,6 +118,7 @@ public class HuntTests
         Assert.Contains("Target: 0 / 2", game.Screen());
         screen = game.Run("wait 6.5");
         Assert.Contains("<Blood>", screen);
+        Assert.Contains("Bear1 (Attack)", screen);
         Assert.Equal(0.5f, Time.timeScale);
         Assert.Contains("Level failed!", game.Run("wait 1.5"));
     }
@@ -132,6 +134,7 @@ public class HuntTests
 
         game = Hunt(1, 2);
         Assert.Contains("[Resume]", game.Run("press Pause"));
+        Assert.StartsWith("no shot while the game is paused", game.Run("shoot Deer1 head"));
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("Score: 500", game.Run("press Watch video"));
         Assert.Contains("Volume = 100", game.Run("press Settings"));

@@ -78,6 +78,7 @@ public class MainMenuTests
         Assert.Contains("[Exit now]", game.Run("press Exit"));
         game.Run("press Exit now");
         Assert.True(game.Quit);
+        Assert.EndsWith("Exit" + System.Environment.NewLine, File.ReadAllText(Path.Combine(Application.persistentDataPath, "Player.log")));
     }
 
     [Fact]

@@ -68,7 +68,7 @@ namespace UnityEngine
         public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
         /// <summary>No browser here: the host shows the address instead.</summary>
         public static void OpenURL(string url) { Engine.urls.Add(url); }
-        public static void Quit() { PlayerPrefs.Save(); Engine.quit = true; }
+        public static void Quit() { PlayerPrefs.Save(); Engine.log?.Flush(); Engine.quit = true; }
     }
 
     /// <summary>Writes to Player.log in the data folder.</summary>

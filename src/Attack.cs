@@ -14,7 +14,7 @@ public class Attack : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Vector3.Distance(CurrentObject.transform.position, otherObject.transform.position) <= Distance)
+        if (GetComponent<Health_defined>().Health > 0 && Vector3.Distance(CurrentObject.transform.position, otherObject.transform.position) <= Distance)
         { 
             // Time.timeScale is global, slowing every object, not just this enemy.
             Time.timeScale = 0.5f;

@@ -305,13 +305,13 @@ public class LevelManger : MonoBehaviour
     /// </summary>
     public void LevelCompleted(int star)
     {
+        int k= PlayerPrefs.GetInt("Complete");
         if (CurrentLevel < TotalLevels)
         {
-            int k= PlayerPrefs.GetInt("Complete");
             Levels[k] = true;
-            Stars[k-1] = star;
-            Save();
         }
+        Stars[k-1] = star;
+        Save();
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
     /// <summary>
@@ -323,9 +323,9 @@ public class LevelManger : MonoBehaviour
         {
             print (CurrentLevel);
             Levels[CurrentLevel] = true;
-            Stars[CurrentLevel-1] = star;
-            Save();
         }
+        Stars[CurrentLevel-1] = star;
+        Save();
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 

@@ -31,14 +31,14 @@ public class LoadingHandler : MonoBehaviour
         // Volume is stored as an int, so fractional slider values are truncated when saved. It
         // defaults to 100.
         sound.value = PlayerPrefs.GetInt("volume", 100);
-        AudioListener.volume = sound.value;
+        AudioListener.volume = sound.value / 100;
     }
 
     void Update()
     {
         // The slider is applied and saved every frame, so a change takes effect and persists
         // immediately.
-        AudioListener.volume = sound.value;
+        AudioListener.volume = sound.value / 100;
         PlayerPrefs.SetInt("volume", (int)sound.value);
     }
 
@@ -295,8 +295,8 @@ public class LoadingHandler : MonoBehaviour
     {
         buttonSound.Play();
         loading.SetActive (true);
-        // An unset "Scene" reads as 0 here, so it loads Snow along with every value except 1.
-        if (PlayerPrefs.GetInt("Scene") == 1)
+        // An unset "Scene" counts as 1, as in ShowHint; every other value loads Snow.
+        if (PlayerPrefs.GetInt("Scene", 1) == 1)
         {
             SceneManager.LoadScene("Forest");
         }

@@ -58,7 +58,7 @@ public class MainMenuHandler : MonoBehaviour
         // Volume is stored as an int, with 100 used when no value has been saved yet.
         sound.value = PlayerPrefs.GetInt("volume", 100);
 
-        AudioListener.volume = sound.value;
+        AudioListener.volume = sound.value / 100;
 
     }
     private void OnEnable()
@@ -81,7 +81,7 @@ public class MainMenuHandler : MonoBehaviour
         Screen.orientation = ScreenOrientation.LandscapeLeft;
         // Refreshed every frame so score changes made outside this menu still appear.
         Score.text = PlayerPrefs.GetInt("Score").ToString();
-        AudioListener.volume = sound.value;
+        AudioListener.volume = sound.value / 100;
         // Written every frame, so the slider position persists without a separate save step.
         PlayerPrefs.SetInt("volume",(int)sound.value);
 

@@ -61,6 +61,15 @@ public class NativeContentAdUI : MonoBehaviour
     {
         contentAd.Destroy();
     }
+    void OnDisable()
+    {
+        // Update doesn't run while the panel is hidden, so the next showing is armed here.
+        active = true;
+        if (contentAd != null)
+        {
+            destroy();
+        }
+    }
     // Update is called once per frame
     void Update()
     {

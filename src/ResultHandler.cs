@@ -38,36 +38,33 @@ public class ResultHandler : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("CurrentLevel") == 4 || PlayerPrefs.GetInt ("CurrentLevel") == 22) {
 				targetText.text = FPS_kill + " / " + "1";
 				if (FPS_kill == 1) {
-					resultManage.LevelCompletedFun ();
-				
-					// Update keeps running after the target is met, so this flag keeps the score
-					// from being added every frame.
+					// Update keeps running after the target is met, so this flag keeps the score and
+					// the result from being applied every frame.
 					if(!scoreadded)
 					{
 						ScoreScript.AddScore (200);
 						scoreadded = true;
+						resultManage.LevelCompletedFun ();
 					}
 				}
 			} else if (PlayerPrefs.GetInt ("CurrentLevel") == 7 || PlayerPrefs.GetInt ("CurrentLevel") == 10 || PlayerPrefs.GetInt ("CurrentLevel") == 16) {
 				targetText.text = FPS_kill + " / " + "2";
 				if (FPS_kill == 2) {
-					resultManage.LevelCompletedFun ();
-				
 					if(!scoreadded)
 					{
 						ScoreScript.AddScore (300);
 						scoreadded = true;
+						resultManage.LevelCompletedFun ();
 					}
 				}
 			} else if (PlayerPrefs.GetInt ("CurrentLevel") == 13 || PlayerPrefs.GetInt ("CurrentLevel") == 19 || PlayerPrefs.GetInt ("CurrentLevel") == 23) {
 				targetText.text = FPS_kill + " / " + "3";
 				if (FPS_kill == 3) {
-					resultManage.LevelCompletedFun ();
-
 					if(!scoreadded)
 					{
 						ScoreScript.AddScore (400);
 						scoreadded = true;
+						resultManage.LevelCompletedFun ();
 					}
 				}
 			}
@@ -75,46 +72,42 @@ public class ResultHandler : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("CurrentLevel") == 22 || PlayerPrefs.GetInt ("CurrentLevel") == 4) {
 			targetText.text = FPS_kill + " / " + "1";
 			if (FPS_kill == 1) {
-				resultManage.LevelCompletedFun ();
-
 				if(!scoreadded)
 				{
 					ScoreScript.AddScore (200);
 					scoreadded = true;
+					resultManage.LevelCompletedFun ();
 				}
 			}
 		} else if (PlayerPrefs.GetInt ("CurrentLevel") == 10) {
 			targetText.text = FPS_kill + " / " + "2";
 			if (FPS_kill == 2) {
-				resultManage.LevelCompletedFun ();
-
 				if(!scoreadded)
 				{
 					ScoreScript.AddScore (300);
 					scoreadded = true;
+					resultManage.LevelCompletedFun ();
 				}
 			}
 		} else if (PlayerPrefs.GetInt ("CurrentLevel") == 12) {
 			targetText.text = FPS_kill + " / " + "3";
 			if (FPS_kill == 3) {
-				resultManage.LevelCompletedFun ();
-
 				if(!scoreadded)
 				{
 					ScoreScript.AddScore (400);
 					scoreadded = true;
+					resultManage.LevelCompletedFun ();
 				}
 			}
 		} else if(PlayerPrefs.GetInt ("CurrentLevel") == 18 || PlayerPrefs.GetInt ("CurrentLevel") == 20)
 		{
 			targetText.text = FPS_kill + " / " + "3";
 			if (FPS_kill == 3) {
-				resultManage.LevelCompletedFun ();
-
 				if(!scoreadded)
 				{
 					ScoreScript.AddScore (400);
 					scoreadded = true;
+					resultManage.LevelCompletedFun ();
 				}
 			}
 		}

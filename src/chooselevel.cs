@@ -9,9 +9,8 @@ public class Chooselevel : MonoBehaviour
 	// Start is called before the first frame update
 	void Start()
     {
-        // Only a saved Scene of exactly 1 shows Forest; any other value, including an unsaved key
-        // (read as 0), shows Snow.
-        if (PlayerPrefs.GetInt("Scene")==1){
+        // A saved Scene of 1, or none, shows Forest; any other value shows Snow.
+        if (PlayerPrefs.GetInt("Scene", 1)==1){
             Forest.SetActive(true);
             Snow.SetActive(false);
         }

@@ -69,10 +69,10 @@ public class gamegenerator : MonoBehaviour
 		// goes out of range.
 		CurrentLevel = PlayerPrefs.GetInt ("CurrentLevel");
 
-		// Volume is stored as an int; the slider value is copied straight into
-		// AudioListener.volume, so the slider range sets the listener range.
+		// Volume is stored as an int from 0 to 100; AudioListener.volume takes it as a fraction
+		// of 1.
 		sound.value = PlayerPrefs.GetInt ("volume", 100);
-		AudioListener.volume = sound.value;
+		AudioListener.volume = sound.value / 100;
 
 		levels [CurrentLevel - 1].SetActive (true);
 
@@ -84,7 +84,7 @@ public class gamegenerator : MonoBehaviour
 	}
 
 	void Update(){
-		AudioListener.volume = sound.value;
+		AudioListener.volume = sound.value / 100;
 		PlayerPrefs.SetInt ("volume", (int)sound.value);
 		// Attack stays true until DelayBlood finishes, so a new DelayBlood coroutine starts every
 		// frame for those 0.3 s.

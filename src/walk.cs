@@ -297,8 +297,8 @@ public class walk : MonoBehaviour {
 	}
 	public void Attackonme(string animation)
 	{
-		if ((PlayerPrefs.GetInt ("CurrentLevel") != 5 && PlayerPrefs.GetInt ("LevelName") == 2) ||
-		    (PlayerPrefs.GetInt ("CurrentLevel") != 6 && PlayerPrefs.GetInt ("LevelName") == 2) ||
+		if ((PlayerPrefs.GetInt ("CurrentLevel") != 5 && PlayerPrefs.GetInt ("LevelName") == 2) &&
+		    (PlayerPrefs.GetInt ("CurrentLevel") != 6 && PlayerPrefs.GetInt ("LevelName") == 2) &&
 		    (PlayerPrefs.GetInt ("CurrentLevel") != 7 && PlayerPrefs.GetInt ("LevelName") == 2)) {
 			if (Vector3.Distance (transform.position, dest2.transform.position) < 4f) {
 				// Slowing time to 0.3 also stretches the scaled 1 s wait in LevelFailedDelay to

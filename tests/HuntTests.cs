@@ -1,4 +1,6 @@
+using System.Collections;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static Hunting;
@@ -6,6 +8,9 @@ using static Hunting;
 /// <summary>Jobs 18 to 26: the hunt in the Forest and Snow scenes.</summary>
 public class HuntTests
 {
+    /// <summary>The coroutines the engine has pending.</summary>
+    static int Routines() { return ((IList)typeof(GameObject).Assembly.GetType("UnityEngine.Engine").GetField("routines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Count; }
+
     [Fact]
     public void LevelStartsWithItsObjectAloneAndTheRatePanelEveryThirdLevel()
     {
@@ -16,7 +21,7 @@ public class HuntTests
         Assert.Contains("Score: 120", screen);
         Assert.Contains("XP: 15", screen);
         Assert.Contains("Target: 0 / 2", screen);
-        Assert.Equal(30, AudioListener.volume);
+        Assert.Equal(0.3f, AudioListener.volume);
         Assert.DoesNotContain("[Not now]", game.Run("press Not now"));
         Assert.Contains("open URL", Hunt(2, 6).Run("press Rate"));
         Assert.Equal(1, PlayerPrefs.GetInt("RATEDone"));
@@ -101,13 +106,22 @@ public class HuntTests
     public void ChargingAnimalsDieOfTheKitsDamageOrAttackAndFail()
     {
         var game = Hunt(1, 4, "Score=50");
+        game.Run("wait 6");
         var screen = game.Run("shoot Wolf1 body", "shoot Wolf1 body");
-        Assert.Contains("Wolf1 (Run) health 30", screen);
+        Assert.Contains("Wolf1 (Run) health 30, 3.1 from dest", screen);
         screen = game.Run("shoot Wolf1 body");
-        Assert.Contains("Wolf1 (Death) health", screen);
-        Assert.Contains("Target: 1 / 1", game.Run("wait 0.05"));
+        Assert.Contains("Wolf1 (Death) health -5, 2.8 from dest", screen);
+        screen = game.Run("wait 0.05");
+        Assert.Contains("Target: 1 / 1", screen);
+        Assert.Contains("Score: 250", screen);
+        Assert.DoesNotContain("<Blood>", screen);
+        int routines = Routines();
+        game.Run("wait 1");
+        Assert.Equal(routines, Routines());
         Assert.Equal(250, PlayerPrefs.GetInt("Score"));
-        Assert.Contains("Level complete!", game.Run("wait 2.6"));
+        screen = game.Run("wait 1.6");
+        Assert.Contains("Level complete!", screen);
+        Assert.DoesNotContain("Level failed!", screen);
 
         game = Hunt(2, 22);
         Assert.Contains("Target: 0 / 1", game.Screen());
@@ -186,13 +200,20 @@ public class HuntTests
     }
 
     [Fact]
-    public void NativeAdPanelKeepsItsTextsWhenTheAdFailsToLoad()
+    public void NativeAdPanelKeepsItsTextsWhenTheAdFailsAndAsksAgainEachShowing()
     {
         var game = Hunt(1, 2);
         AdsSequence.instance.AdIdList.AdmobNativeAdUnitID = "";
-        Play.Find<gamegenerator>("Game").nativePnl.SetActive(true);
+        var panel = Play.Find<gamegenerator>("Game").nativePnl;
+        panel.SetActive(true);
         Assert.Contains("Heading: \n", game.Run("wait 0.1"));
-        Assert.Contains("Native ad failed to load: Ad unit id is empty", File.ReadAllText(Path.Combine(Application.persistentDataPath, "Player.log")));
+        game.Run("press Pause", "press Settings", "press Back", "press Resume");
+        AdsSequence.instance.AdIdList.AdmobNativeAdUnitID = "again";
+        panel.SetActive(true);
+        Assert.Contains("Heading: Test ad again", game.Run("wait 0.1"));
+        var log = File.ReadAllText(Path.Combine(Application.persistentDataPath, "Player.log"));
+        Assert.Contains("Native ad failed to load: Ad unit id is empty", log);
+        Assert.DoesNotContain("Exception", log);
     }
 
     [Fact]

@@ -14,13 +14,13 @@ public class MainMenuTests
         var screen = game.Screen();
         Assert.Contains("Score: 700", screen);
         Assert.Contains("XP: 30", screen);
-        Assert.Equal(40, AudioListener.volume);
+        Assert.Equal(0.4f, AudioListener.volume);
         Assert.Equal(ScreenOrientation.LandscapeLeft, Screen.orientation);
         Assert.Contains("Volume = 55", game.Run("press Settings", "slide Volume 55"));
-        Assert.Equal(55, AudioListener.volume);
+        Assert.Equal(0.55f, AudioListener.volume);
         Assert.Contains("volume=55", Prefs());
         Play.Launch();
-        Assert.Equal(100, AudioListener.volume);
+        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]

@@ -23,6 +23,7 @@ public class MapTests
         Assert.Equal(11, row.childCount);
         Assert.Equal("2", row.GetChild(0).gameObject.name);
         Assert.StartsWith("== MainMenu ==", Play.Relaunch().Run("press Next", "press Forest", "press Home"));
+        Assert.Contains("<Forest map>", Play.Launch().Open("LevelSelection"));
     }
 
     [Fact]
@@ -94,6 +95,7 @@ public class MapTests
         Assert.Contains("Volume = 100", game.Run("press Settings"));
         Assert.DoesNotContain("Volume", game.Run("slide Volume 20", "press Back"));
         Assert.Equal(20, PlayerPrefs.GetInt("volume"));
+        Assert.Equal(0.2f, AudioListener.volume);
         Assert.Contains("open URL https://play.google.com/store/apps/details?id=com.example.huntergame", game.Run("press Rate"));
         Assert.Contains("Score: 540", game.Run("press Watch video"));
         Assert.StartsWith("== Forest ==", game.Run("press Play"));
@@ -107,6 +109,10 @@ public class MapTests
         screen = game.Open("Loading");
         Assert.Contains("Hint: Hunt the animals", screen);
         Assert.StartsWith("== Snow ==", game.Run("press Play"));
+
+        game = Play.Launch();
+        Assert.Contains("Hint: Hunt 1 Deer", game.Open("Loading"));
+        Assert.StartsWith("== Forest ==", game.Run("press Play"));
     }
 
     [Fact]

@@ -30,7 +30,7 @@ public class Hit_Body : AS_BulletHiter
 
     }
 
-    private void level2()
+    private void ApplyHit()
     {
         // The collider tag decides the outcome. A collider with none of these tags still takes
         // damage and plays sound, but the animal's state is unchanged.
@@ -115,7 +115,7 @@ public class Hit_Body : AS_BulletHiter
 
         base.OnHit(hit, bullet);
 
-        // Store the hit before the tag checks, because level2 reads the collider from hitcopied.
+        // Store the hit before the tag checks, because ApplyHit reads the collider from hitcopied.
         hitcopied = hit;
 
         int currentLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
@@ -125,17 +125,17 @@ public class Hit_Body : AS_BulletHiter
 
             case 1:
                 {
-                    level2();
+                    ApplyHit();
                     break;
                 }
             case 2:
                 {
-                    level2();
+                    ApplyHit();
                     break;
                 }
             default:
                 {
-                    level2();
+                    ApplyHit();
                     break;
 
                 }

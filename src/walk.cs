@@ -100,51 +100,51 @@ public class walk : MonoBehaviour {
 				target.text = killed + " / 1"; 
 				break;
 			case 5:
-				snowLevel4 ();
+				snowLevel5 ();
 				target.text = killed + " / 2"; 
 				break;
 			case 6:
-				snowLevel5 ();
-				target.text = killed + " / 1"; 
-				break;
-			case 8:
 				snowLevel6 ();
 				target.text = killed + " / 1"; 
 				break;
+			case 8:
+				snowLevel8 ();
+				target.text = killed + " / 1"; 
+				break;
 			case 9:
-				snowLevel7 ();
+				snowLevel9 ();
 				target.text = killed + " / 2"; 
 				break;
 			case 11:
-				snowLevel8 ();
-				target.text = killed + " / 3"; 
-				break;
-			case 12:
-				snowLevel9 ();
-				target.text = killed + " / 3"; 
-				break;
-			case 14:
-				snowLevel10 ();
-				target.text = killed + " / 2"; 
-				break;
-			case 15:
 				snowLevel11 ();
 				target.text = killed + " / 3"; 
 				break;
-			case 17:
+			case 12:
 				snowLevel12 ();
+				target.text = killed + " / 3"; 
+				break;
+			case 14:
+				snowLevel14 ();
+				target.text = killed + " / 2"; 
+				break;
+			case 15:
+				snowLevel15 ();
+				target.text = killed + " / 3"; 
+				break;
+			case 17:
+				snowLevel17 ();
 				target.text = killed + " / 1"; 
 				break;
 			case 18:
-				snowLevel13 ();
+				snowLevel18 ();
 				target.text = killed + " / 2"; 
 				break;
 			case 20:
-				snowLevel14 ();
+				snowLevel20 ();
 				target.text = killed + " / 3"; 
 				break;
 			case 21:
-				snowLevel15 ();
+				snowLevel21 ();
 				target.text = killed + " / 3"; 
 				break;
 			default:
@@ -165,55 +165,55 @@ public class walk : MonoBehaviour {
 				target.text = killed + " / 2"; 
 				break;
 			case 5:
-				level4 ();
+				level5 ();
 				target.text = killed + " / 3"; 
 				break;
 			case 6:
-				level5 ();
+				level6 ();
 				target.text = killed + " / 1"; 
 				break;
 			case 7:
-				level6 ();
+				level7 ();
 				target.text = killed + " / 3"; 
 				break;
 			case 8:
-				level7 ();
+				level8 ();
 				target.text = killed + " / 1"; 
 				break;
 			case 9:
-				level8 ();
+				level9 ();
 				target.text = killed + " / 2"; 
 				break;
 			case 11:
-				level9 ();
+				level11 ();
 				target.text = killed + " / 3"; 
 				break;
 			case 13:
-				level10 ();
+				level13 ();
 				target.text = killed + " / 4"; 
 				break;
 			case 14:
-				level11 ();
+				level14 ();
 				target.text = killed + " / 2"; 
 				break;
 			case 15:
-				level12 ();
+				level15 ();
 				target.text = killed + " / 2"; 
 				break;
 			case 16:
-				level13 ();
+				level16 ();
 				target.text = killed + " / 3"; 
 				break;
 			case 17:
-				level14 ();
+				level17 ();
 				target.text = killed + " / 4"; 
 				break;
 			case 19:
-				level15 ();
+				level19 ();
 				target.text = killed + " / 3"; 
 				break;
 			case 21:
-				level16 ();
+				level21 ();
 				target.text = killed + " / 1"; 
 				break;
 			}
@@ -322,7 +322,7 @@ public class walk : MonoBehaviour {
 		}
 
 	}
-	public void AttackonBeer()
+	public void AttackonBear()
 	{
 		// Measures against dest, not dest2 as Attackonme does.
 		if (Vector3.Distance (transform.position, dest.transform.position) < 4f) {
@@ -462,7 +462,7 @@ public class walk : MonoBehaviour {
 			GetComponent<UnityEngine.AI.NavMeshAgent> ().speed = 0.0001f;
 		}
 	}
-	void snowLevel4()
+	void snowLevel5()
 	{
 		firemissTiger ("Creep", "Run");
 		Escape ();
@@ -484,10 +484,10 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel5()
+	void snowLevel6()
 	{
 		firemissTiger ("Creep", "Run");
-		AttackonBeer ();
+		AttackonBear ();
 		Attackonme ("Attack Paw");
 		if (isDead) {
 			dead ("Death");
@@ -504,7 +504,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel6()
+	void snowLevel8()
 	{
 		firemissTiger ("Idle", "Run");
 		EscapeCheeta ();
@@ -524,7 +524,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel7()
+	void snowLevel9()
 	{
 		Attackonme ("Attack Right Paw");
 		firemissTiger ("Idle", "Run");
@@ -546,7 +546,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel8()
+	void snowLevel11()
 	{
 		firemissTiger ("End Rest", "Run");
 		Escape ();
@@ -567,7 +567,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel9()
+	void snowLevel12()
 	{
 		firemiss ();
 		Escape ();
@@ -588,7 +588,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel10()
+	void snowLevel14()
 	{
 		firemissTiger("Creep", "Run");
 		EscapeCheeta ();
@@ -609,7 +609,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel11()
+	void snowLevel15()
 	{
 		firemissTiger("Idle", "Run");
 		EscapeCheeta ();
@@ -630,7 +630,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel12()
+	void snowLevel17()
 	{
 		firemissTiger("End Rest", "Run");
 		Escape ();
@@ -650,7 +650,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel13()
+	void snowLevel18()
 	{
 		firemissTiger("End Rest", "Run");
 		Escape ();
@@ -672,7 +672,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel14()
+	void snowLevel20()
 	{
 		firemissTiger("End Rest", "Run");
 		Escape ();
@@ -693,7 +693,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void snowLevel15()
+	void snowLevel21()
 	{
 		firemissTiger("Idle", "Run");
 		EscapeCheeta ();
@@ -761,7 +761,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	public void level4()
+	public void level5()
 	{
 		firemiss ();
 		// Here Escape is checked only while collDetect.count equals 3; the other levels check for
@@ -787,7 +787,7 @@ public class walk : MonoBehaviour {
 			running ();
 		}
 	}
-	public void level5()
+	public void level6()
 	{
 		firemissWolf ();
 		Escape ();
@@ -807,7 +807,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	public void level6()
+	public void level7()
 	{
 		firemissWolf ();
 		if (collDetect.count == 1) {
@@ -831,7 +831,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void level7()
+	void level8()
 	{
 		firemiss ();
 		Escape ();
@@ -853,7 +853,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	public void level8()
+	public void level9()
 	{
 		firemiss ();
 		if (collDetect.count == 1) {
@@ -876,7 +876,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	public void level9()
+	public void level11()
 	{
 		firemiss ();
 		Attackonme ("attack_01");
@@ -900,7 +900,7 @@ public class walk : MonoBehaviour {
 			anim.Play ("walk");
 		}
 	}
-	public void level10()
+	public void level13()
 	{
 		firemiss ();
 		if (collDetect.count == 1) {
@@ -932,7 +932,7 @@ public class walk : MonoBehaviour {
 			GetComponent<UnityEngine.AI.NavMeshAgent>().Stop ();
 		}
 	}
-	public void level11()
+	public void level14()
 	{
 		firemiss ();
 		if (collDetect.count == 1) {
@@ -955,7 +955,7 @@ public class walk : MonoBehaviour {
 			FoxWalk ();
 		}
 	}
-	void level12()
+	void level15()
 	{
 		firemiss ();
 		if (collDetect.count == 1) {
@@ -980,7 +980,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void level13()
+	void level16()
 	{
 		firemiss ();
 		if (collDetect.count == 1) {
@@ -1005,7 +1005,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void level14()
+	void level17()
 	{
 		firemissWolf ();
 		Attackonme ("Attack");
@@ -1029,7 +1029,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void level15()
+	void level19()
 	{
 		firemiss ();
 		Attackonme ("attack_01");
@@ -1053,7 +1053,7 @@ public class walk : MonoBehaviour {
 		}
 	}
 
-	void level16()
+	void level21()
 	{
 		firemiss ();
 		if (collDetect.count == 1) {

@@ -81,19 +81,19 @@ public class inappurchase : MonoBehaviour {
          
     }
 
-    int p, q;
+    int shown, hidden;
     /// <summary>
-    /// p stays between 0 and 2, so bikes needs at least three entries. q is the rifle being hidden
-    /// and count mirrors p.
+    /// shown is the rifle on show and stays between 0 and 2, so bikes needs at least three entries.
+    /// hidden is the rifle being hidden, and count mirrors shown.
     /// </summary>
     public void nextteam()
     {
        
-      if (p < 2 || p == 0)
+      if (shown < 2 || shown == 0)
       {
             
-            p++;
-            q = p - 1;
+            shown++;
+            hidden = shown - 1;
             count++;
             // A rifle that isn't owned swaps Play for Buy, so it can't be played before it is
             // bought.
@@ -123,8 +123,8 @@ public class inappurchase : MonoBehaviour {
                 play.gameObject.SetActive(true);
             }
            
-            bikes[p].SetActive(true);
-            bikes[q].SetActive(false);
+            bikes[shown].SetActive(true);
+            bikes[hidden].SetActive(false);
            
         } 
       
@@ -135,11 +135,11 @@ public class inappurchase : MonoBehaviour {
     /// </summary>
     public void backteam()
     {
-        if (p > 0)
+        if (shown > 0)
 
         {
-            p--;
-            q = p + 1;
+            shown--;
+            hidden = shown + 1;
             count--;
             if (count == 0)
             {
@@ -159,8 +159,8 @@ public class inappurchase : MonoBehaviour {
                 play.gameObject.SetActive(true);
             }
            
-            bikes[p].SetActive(true);
-            bikes[q].SetActive(false);
+            bikes[shown].SetActive(true);
+            bikes[hidden].SetActive(false);
 
         }
         

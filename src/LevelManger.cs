@@ -88,14 +88,14 @@ public class LevelManger : MonoBehaviour
                 GameObject tmpobj = Instantiate(IconPrefab);
                 tmpobj.transform.SetParent(parentSecond);
                 tmpobj.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
-                tmpobj.name = string.Empty + i;
+                tmpobj.name = i.ToString();
             }
             else
             {
                 GameObject tmpobj = Instantiate(IconPrefab);
                 tmpobj.transform.SetParent(parentFirst);
                 tmpobj.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
-                tmpobj.name = string.Empty + i;
+                tmpobj.name = i.ToString();
             }
         }
     }
@@ -110,7 +110,7 @@ public class LevelManger : MonoBehaviour
                 GameObject tmpobj = Instantiate(IconPrefab);
                 tmpobj.transform.SetParent(parentFirst);
                 tmpobj.transform.localScale = new Vector3(1f, 1f, 1f);
-                tmpobj.name = string.Empty + i;
+                tmpobj.name = i.ToString();
            
         }
     }

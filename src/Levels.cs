@@ -27,7 +27,7 @@ public class Levels : MonoBehaviour {
 	}
     public void InitializeIcons()
     {
-        LevelNo.text = string.Empty + gameObject.name;
+        LevelNo.text = gameObject.name;
 
         int i = int.Parse(gameObject.name);
 
@@ -75,7 +75,7 @@ public class Levels : MonoBehaviour {
     }
     public void InitializeLevel()
     {
-        LevelNo.text = string.Empty + gameObject.name;
+        LevelNo.text = gameObject.name;
 
         int i = int.Parse(gameObject.name);
 

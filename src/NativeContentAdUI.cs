@@ -91,10 +91,8 @@ public class NativeContentAdUI : MonoBehaviour
             // Cleared first so the UI is filled once per loaded ad rather than every frame.
             contentAdLoaded = false;
             Heading.text = contentAd.GetHeadlineText();
-            var icon = contentAd.GetIconTexture();
-            Logo.texture = icon;
-            List<Texture2D> imageList = new List<Texture2D>();
-            imageList = contentAd.GetImageTextures();
+            Logo.texture = contentAd.GetIconTexture();
+            List<Texture2D> imageList = contentAd.GetImageTextures();
             // An ad may carry no main image; the image then keeps whatever texture it had before.
             if (imageList.Count > 0)
             {

@@ -113,7 +113,7 @@ public class gamegenerator : MonoBehaviour
 		if (PlayerPrefs.GetInt ("RATEDone") != 1) {
 			// Opens on every level that is a multiple of 3, including 0, until rate() sets
 			// RATEDone to 1.
-			if ((level) % 3 == 0) {
+			if (level % 3 == 0) {
 				rateUspanel.SetActive (true);
 			}
 		}
